@@ -17,10 +17,22 @@ public static class Host
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 		{
 			string[] words = line.Trim().Split(' ', 2);
-			if (words[0] == "click" && words.Length == 2 && !Click(words[1])) Console.WriteLine("No clickable button " + words[1]);
-			else if (words[0] == "wait" && words.Length == 2) Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
-			else if (words[0] == "show") Console.Write(Show());
-			else if (words[0] != "click") Console.WriteLine("Commands: click NAME, wait SECONDS, show, quit");
+			string argument = words.Length == 2 ? words[1] : "";
+			switch (words[0])
+			{
+			case "click":
+				if (!Click(argument)) Console.WriteLine("No clickable button " + argument);
+				break;
+			case "wait":
+				Wait(float.Parse(argument, CultureInfo.InvariantCulture));
+				break;
+			case "show":
+				Console.Write(Show());
+				break;
+			default:
+				Console.WriteLine("Commands: click NAME, wait SECONDS, show, quit");
+				break;
+			}
 		}
 	}
 
