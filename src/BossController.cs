@@ -45,8 +45,7 @@ public class BossController : MonoBehaviour {
 	}
 	// FOOTBALL OF FORM 2 (SS3) AND FORM 3 (SS4), NO BALL
 	public void FootBall_SS3_SS4(int form){
-		if(form == 2){Hit(PlayerController.damage_Player * PlayerController.footBall_Skill, "FootBall_SS3");}
-		if(form == 3){Hit(PlayerController.damage_Player * PlayerController.footBall_Skill, "FootBall_SS4");}
+		Hit(PlayerController.damage_Player * PlayerController.footBall_Skill, form == 2 ? "FootBall_SS3" : "FootBall_SS4");
 	}
 	// BIG BOOM OF FORM 2 (SS3), NO BALL
 	public void BigBoom_SS3(){

@@ -25,15 +25,13 @@ namespace UnityEngine
 			copy.transform.position = position;
 			foreach (Component part in template.components.Where(part => !(part is Transform)))
 			{
-				Component clone = (Component)part.Clone();
+				Component clone = (Component)part.MemberwiseClone();
 				clone.gameObject = copy;
 				copy.components.Add(clone);
 			}
 			if (copy.activeSelf) copy.SendMessage("Awake");
 			return copy;
 		}
-
-		internal object Clone() => MemberwiseClone();
 	}
 
 	public class GameObject : Object
