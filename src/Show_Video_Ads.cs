@@ -19,8 +19,7 @@ public class Show_Video_Ads : MonoBehaviour {
 	//kiem tra va gan gia tri gold choi
 	//=========================
 	void Awake(){
-		// Initialize has to run before IsReady and Show. Gold is read once here and kept in
-		// memory, so each reward adds to this cached value.
+		// Initialize has to run before IsReady and Show.
 		Advertisement.Initialize (gameID);
 		totalGold_Value = PlayerPrefs.GetInt ("TOTALGOLD");
 	}
@@ -29,11 +28,6 @@ public class Show_Video_Ads : MonoBehaviour {
 	//show ads video
 	//================================
 	public void ShowAd(string zone = ""){
-
-		// The free-gold control is hidden first so it cannot be pressed again while the ad plays.
-		freeGold_Button.enabled = false;
-		freeGold_Image.enabled = false;
-		freeGold_Text.enabled = false;
 
 		// An empty zone becomes null so Unity Ads uses its default placement.
 		if (String.Equals (zone, string.Empty)) {
@@ -44,6 +38,10 @@ public class Show_Video_Ads : MonoBehaviour {
 		options.resultCallback = AdCallbackhandler;
 
 		if (Advertisement.IsReady (zone)) {
+			// The free-gold control is hidden so it cannot be pressed again while the ad plays.
+			freeGold_Button.enabled = false;
+			freeGold_Image.enabled = false;
+			freeGold_Text.enabled = false;
 			Advertisement.Show (zone, options);
 		}
 
@@ -55,8 +53,9 @@ public class Show_Video_Ads : MonoBehaviour {
 		switch (result) {
 			
 		case ShowResult.Finished :
-			// Each finished video adds 300, so 1200 becomes 1500, and the total is saved at once.
-			totalGold_Value = totalGold_Value + 300;
+			// Each finished video adds 300 to the saved gold, which the shop may have spent since
+			// Awake, so 1200 becomes 1500, and the total is saved at once.
+			totalGold_Value = PlayerPrefs.GetInt ("TOTALGOLD") + 300;
 			totalGold_Text.text = string.Empty + totalGold_Value;
 
 			PlayerPrefs.SetInt ("TOTALGOLD", totalGold_Value);

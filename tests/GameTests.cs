@@ -284,9 +284,17 @@ public class GameTests
 	public void FreeGoldAddsAWatchedVideosGoldOnce()
 	{
 		Launch();
-		Click("Shop", "FreeGold");
-		Assert.Contains("TotalGold \"350\"", Screen);
-		Assert.Equal(350, PlayerPrefs.GetInt("TOTALGOLD"));
+		Click("Shop");
+		// No video is ready yet: nothing plays and the button stays for a later try.
+		UnityEngine.Advertisements.Advertisement.Initialize("");
+		Click("FreeGold");
+		Assert.Contains("TotalGold \"50\"", Screen);
+		// The video adds to the gold left after a saved purchase.
+		Click("Damage", "Save");
+		UnityEngine.Advertisements.Advertisement.Initialize("1000001");
+		Click("FreeGold");
+		Assert.Contains("TotalGold \"300\"", Screen);
+		Assert.Equal(300, PlayerPrefs.GetInt("TOTALGOLD"));
 		Assert.False(Host.Click("FreeGold"));
 	}
 
