@@ -41,7 +41,7 @@ public class PlayerController : MonoBehaviour {
 	public static int footBall_Skill;
 	public static int bigBoom_Skill;
 	public static int kame_Skill;
-	private int startDame;
+	private int startDamage;
 	// CREATE IMAGE FOR SKILLS
 	public Image footBall_Skill_Image;
 	public Image bigBoom_Skill_Image;
@@ -82,7 +82,7 @@ public class PlayerController : MonoBehaviour {
 		//CHECK SPAWN BIG_BOOM ARROUND ZERO							
 		spawnBigBoom_Value = 0;
 		//CALL GET ABILITY PLAYER-UPGRAGE
-		Get_Ability_Player();damage_Player = startDame;
+		Get_Ability_Player();damage_Player = startDamage;
 		damageText.text = "" + damage_Player;
 		// CALL ADD POSITIONS SKILLS 
 		AddPos_Skill();	
@@ -99,64 +99,64 @@ public class PlayerController : MonoBehaviour {
 	private void Check_Level_Damage(){
 		switch(level_Damage){
 		case 1:
-			startDame = 40;
+			startDamage = 40;
 		break;
 		case 2:
-			startDame = 45;
+			startDamage = 45;
 		break;
 		case 3:
-			startDame = 52;
+			startDamage = 52;
 		break;
 		case 4:
-			startDame = 61;
+			startDamage = 61;
 		break;
 		case 5:
-			startDame = 72;
+			startDamage = 72;
 		break;
 		case 6:
-			startDame = 85;
+			startDamage = 85;
 		break;
 		case 7:
-			startDame = 100;
+			startDamage = 100;
 		break;
 		case 8:
-			startDame = 120;
+			startDamage = 120;
 		break;
 		case 9:
-			startDame = 145;
+			startDamage = 145;
 		break;
 		case 10:
-			startDame = 175;
+			startDamage = 175;
 		break;
 		case 11:
-			startDame = 210;
+			startDamage = 210;
 		break;
 		case 12:
-			startDame = 250;
+			startDamage = 250;
 		break;
 		case 13:
-			startDame = 295;
+			startDamage = 295;
 		break;
 		case 14:
-			startDame = 345;
+			startDamage = 345;
 		break;
 		case 15:
-			startDame = 400;
+			startDamage = 400;
 		break;
 		case 16:
-			startDame = 460;
+			startDamage = 460;
 		break;
 		case 17:
-			startDame = 530;
+			startDamage = 530;
 		break;
 		case 18:
-			startDame = 610;
+			startDamage = 610;
 		break;
 		case 19:
-			startDame = 700;
+			startDamage = 700;
 		break;
 		case 20:
-			startDame = 800;
+			startDamage = 800;
 		break;
 		}
 	}
@@ -267,11 +267,11 @@ public class PlayerController : MonoBehaviour {
 		}
 	}	
 	//Incre value SuperSaiyan Image
-	public void SuperSaiyan_Incre_Value(int dame){
+	public void SuperSaiyan_Incre_Value(int damage){
 		if(!isMaxSuperSaiyan){
 			// Integer damage is divided by a float, so fractions are kept. Example: 500 damage at
 			// the 50000 threshold adds 0.01.
-			power_Image.fillAmount += dame/saiyanPower_Value;
+			power_Image.fillAmount += damage/saiyanPower_Value;
 		}		
 	}
 	//TAP TO OPEN SKILLS_CAMEHAME_SHOOTING_SHOW
@@ -434,7 +434,7 @@ public class PlayerController : MonoBehaviour {
 		if(isSuperSaiyan_Power){
 			switch(level_SuperSaiyan){
 			case 0:				
-				damage_Player = startDame * 2;
+				damage_Player = startDamage * 2;
 				damageText.text = "" + damage_Player + "  SS1";
 				superSaiya.SetTrigger("Begin");
 				level_SuperSaiyan = 1;
@@ -442,7 +442,7 @@ public class PlayerController : MonoBehaviour {
 				saiyanPower_Value = 50000f;
 			break;
 			case 1:
-				damage_Player = startDame * 3;
+				damage_Player = startDamage * 3;
 				damageText.text = "" + damage_Player + "  SS2";
 				superSaiyan_Sprite.color = new Color(1,1,0,0.8f);
 				level_SuperSaiyan = 2;
@@ -450,7 +450,7 @@ public class PlayerController : MonoBehaviour {
 				saiyanPower_Value = 150000f;
 			break;
 			case 2:
-				damage_Player = startDame * 4;
+				damage_Player = startDamage * 4;
 				damageText.text = "" + damage_Player + "  SS3";
 				superSaiyan_Sprite.color = new Color(1,0,0,0.8f);
 				// Form 3 is the last. Setting isMaxSuperSaiyan stops any further meter gain and
