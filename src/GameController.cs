@@ -27,7 +27,7 @@ public class GameController : MonoBehaviour {
 	public Image[] stars;
 	public Text goldStarts_Text;
 	private int scoreStars;
-	private int goldAwarts;
+	private int goldAwards;
 	public bool isLost_Win;
 	private int currentLevel;
 	// CREATE AUDIOSOURCE 
@@ -53,7 +53,7 @@ public class GameController : MonoBehaviour {
 		inter_Ads = GetComponent<Show_Inter_Ads>();
 		// The boss is spawned here in Awake so that PlayerController.Start can find it by its
 		// "Boss" tag.
-		AddBoss_Level ();scoreStars = 1;goldAwarts = 0;currentGold = 0;totalGold = 0;timer = 60;Redu_Time = 0f;isLost_Win = false;timerText.text = "" + timer;random_Show_Ads = 0;				
+		AddBoss_Level ();scoreStars = 1;goldAwards = 0;currentGold = 0;totalGold = 0;timer = 60;Redu_Time = 0f;isLost_Win = false;timerText.text = "" + timer;random_Show_Ads = 0;				
 	}
 	// Use this for initialization
 	void Start () { slider_BossHealth.maxValue = BossController.bossHealth; }	
@@ -104,8 +104,8 @@ public class GameController : MonoBehaviour {
 		Check_Stars_Game();
 		// Adds the boss's gold bonus, then multiplies by the star count. Example: 200 from hits +
 		// 100 bonus at 3 stars gives 900.
-		currentGold = currentGold + BossController.bossGold;goldAwarts = currentGold * scoreStars;goldStarts_Text.text = "" + goldAwarts;
-		totalGold = PlayerPrefs.GetInt("TOTALGOLD");totalGold = totalGold + goldAwarts;
+		currentGold = currentGold + BossController.bossGold;goldAwards = currentGold * scoreStars;goldStarts_Text.text = "" + goldAwards;
+		totalGold = PlayerPrefs.GetInt("TOTALGOLD");totalGold = totalGold + goldAwards;
 		PlayerPrefs.SetInt("TOTALGOLD", totalGold);
 		earnGold[2].text = "" + currentGold;
 		totalGoldText[1].text = "" + totalGold;
@@ -268,5 +268,5 @@ public class GameController : MonoBehaviour {
 	/// random_Show_Ads is 2 only when an interstitial was requested, after a loss or a one-in-three
 	/// win.
 	/// </summary>
-	public void Destroy_Ads(){if(random_Show_Ads == 2){inter_Ads.DesTroy_In_Ads();}	}	
+	public void Destroy_Ads(){if(random_Show_Ads == 2){inter_Ads.Destroy_In_Ads();}	}	
 }

@@ -46,8 +46,8 @@ public class LevelController : MonoBehaviour {
 	
 	IEnumerator LevelLoad(){
 		levelLoadScene.SetActive(true);
-		AsyncOperation ascync = Application.LoadLevelAsync ("Play");
-		while(!ascync.isDone){
+		AsyncOperation operation = Application.LoadLevelAsync ("Play");
+		while(!operation.isDone){
 			yield return null;
 		}
 	}

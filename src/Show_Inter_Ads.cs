@@ -5,7 +5,7 @@ using GoogleMobileAds.Api;
 
 /// <summary>
 /// Requests one interstitial at Start. ShowInterstitial shows it only once it has loaded, and
-/// DesTroy_In_Ads releases it.
+/// Destroy_In_Ads releases it.
 /// </summary>
 public class Show_Inter_Ads : MonoBehaviour {
 
@@ -58,7 +58,7 @@ public class Show_Inter_Ads : MonoBehaviour {
 		}
 	}
 	//============================================
-	public void DesTroy_In_Ads(){
+	public void Destroy_In_Ads(){
 		// Start is the only place in this class that requests an ad.
 		interstitial.Destroy();
 	}

@@ -35,7 +35,7 @@ public class Show_Video_Ads : MonoBehaviour {
 		}
 
 		ShowOptions options = new ShowOptions();
-		options.resultCallback = AdCallbackhandler;
+		options.resultCallback = AdCallbackHandler;
 
 		if (Advertisement.IsReady (zone)) {
 			// The free-gold control is hidden so it cannot be pressed again while the ad plays.
@@ -48,7 +48,7 @@ public class Show_Video_Ads : MonoBehaviour {
 
 	}
 	//================================
-	void AdCallbackhandler(ShowResult result){
+	void AdCallbackHandler(ShowResult result){
 
 		switch (result) {
 			
