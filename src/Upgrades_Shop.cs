@@ -449,7 +449,6 @@ public class Upgrades_Shop : MonoBehaviour {
 		saveGameButton.enabled = true;
 		saveGameImage.sprite = unLockSave;
 	}
-	//C1
 	public void SaveGame(){
 		
 		// The save button stays off until the next purchase calls AddSaveGame.
